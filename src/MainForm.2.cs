@@ -3,20 +3,13 @@ using DSkin.Controls;
 using DSkin.Forms;
 using FreeSql;
 using HandyModule;
-using HandyModule.Communal;
-using HandyModule.Dialogs;
-using HandyModule.Logs;
 using HandyProcess;
-using MidaRel.Dialogs;
 using MidaRel.Enums;
-using MidaRel.Main.Core;
-using MidaRel.Main.Parametes;
 using MidaRel.Models;
 using System;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using static HandyModule.Interface;
 
 namespace MidaRel
 {

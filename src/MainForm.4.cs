@@ -1,23 +1,8 @@
-using DataLibrary;
 using DSkin.DirectUI;
 using FreeSql;
-using HandyExtension;
-using HandyExtension.Common.Converts;
-using HandyExtension.DB;
-using HandyExtension.Handle;
-using HandyExtension.IO.Find;
 using HandyProcess;
-using HandyProcess.Common;
-using MidaRel.Handle;
 using MidaRel.Models;
-using MidaRel.SDK;
-using MidaRel.SDK.CommonCls;
-using MidaRel.SDK.Winform;
-using MidaRel.SDK.Winform.Args;
-using MidaRel.UI.HandleControl;
-using MidaRel.UI.HandleForm;
 using NPOI.XSSF.UserModel;
-using Sunny.UI;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -80,6 +65,25 @@ namespace MidaRel
                 default:
                     break;
             }
+        }
+
+        /// <summary>
+        /// 上传挑浆准备号的分拣数据，返回上传后的数量说明。
+        /// </summary>
+        /// <param name="data">挑浆准备号。</param>
+        private string UpLoad(object data)
+        {
+            UploadState state = new UploadState
+            {
+                e = new AcceptTaskEventArgs(null, "UpLoad", data),
+                form = this,
+                sender = this
+            };
+            state.Upload();
+            string batchNo = data.ToString();
+            long total = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == batchNo).Count();
+            long uploaded = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == batchNo && a.UpLoadState == true).Count();
+            return $"挑浆准备号:{batchNo},已上传血浆数量:{uploaded}/{total}";
         }
         #endregion
  

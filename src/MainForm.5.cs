@@ -5,7 +5,6 @@ using FreeSql;
 using HandyModule;
 using HandyModule.DataAccess.IOC;
 using HandyProcess;
-using MidaRel.Business;
 using MidaRel.Models;
 using Microsoft.Win32;
 using NPOI.HSSF.UserModel;

@@ -3,18 +3,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using DSkin.Forms;
 using DSkin.Controls;
-using DSkin.Animiations;
 using System.Collections.Generic;
 using System.Runtime.Hosting;
 using MidaRel.Properties;
-using HandyCommon.Tools;
-using HandyProcess.Models;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
-using HandyCommon;
-using MidaRel.Forms;
-using HandyUpdate;
 
 namespace MidaRel
 {
