@@ -3,6 +3,7 @@ using DSkin.DirectUI;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace MidaRel
 {

@@ -53,6 +53,7 @@ namespace HandyModule
         private sealed class PromptForm : Form
         {
             private readonly Timer timer = new Timer { Interval = 1500 };
+            private static readonly Font TipFont = new Font(SystemFonts.MessageBoxFont.FontFamily, 10.5f);
 
             public PromptForm(string text)
             {
@@ -62,7 +63,7 @@ namespace HandyModule
                 StartPosition = FormStartPosition.Manual;
                 BackColor = Color.FromArgb(50, 50, 50);
                 ForeColor = Color.White;
-                Font = new Font(SystemFonts.MessageBoxFont.FontFamily, 10.5f);
+                Font = TipFont;
                 var label = new Label
                 {
                     Text = text,
