@@ -13,15 +13,21 @@ namespace DSkin.Controls
     /// <summary>A panel that allows a transparent back colour and paints its borders.</summary>
     public class DSkinPanel : Panel
     {
+        private readonly Borders borders;
+
         public DSkinPanel()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer |
                 ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint, true);
-            Borders = new Borders(() => Invalidate());
+            borders = new Borders(() => Invalidate());
             DuiBackgroundRender = new BackgroundRender();
         }
 
-        public Borders Borders { get; private set; }
+        public Borders Borders
+        {
+            get { return borders; }
+            set { if (value != null && value != borders) borders.CopyFrom(value); }
+        }
         public BackgroundRender DuiBackgroundRender { get; set; }
         public Image RightBottom { get; set; }
 
@@ -176,6 +182,26 @@ namespace DSkin.Controls
         public DSkinComboBox()
         {
             DropDownStyle = ComboBoxStyle.DropDownList;
+            // Mono leaves the text of a large-font list blank, so the items are drawn here.
+            DrawMode = DrawMode.OwnerDrawFixed;
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0 && e.Index < Items.Count)
+            {
+                bool selected = (e.State & DrawItemState.Selected) == DrawItemState.Selected;
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), Font, e.Bounds, selected ? SystemColors.HighlightText : ForeColor,
+                    TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+            }
+            base.OnDrawItem(e);
+        }
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            ItemHeight = Font.Height + 2;
         }
 
         public new object DataSource
@@ -270,13 +296,19 @@ namespace DSkin.Controls
     /// <summary>A numeric up-down with border settings (stored).</summary>
     public class DSkinNumericUpDown : NumericUpDown
     {
+        private readonly Borders borders;
+
         public DSkinNumericUpDown()
         {
-            Borders = new Borders(() => Invalidate());
+            borders = new Borders(() => Invalidate());
         }
 
         public bool BitmapCache { get; set; }
-        public Borders Borders { get; private set; }
+        public Borders Borders
+        {
+            get { return borders; }
+            set { if (value != null && value != borders) borders.CopyFrom(value); }
+        }
         public Image RightBottom { get; set; }
     }
 
@@ -298,10 +330,11 @@ namespace DSkin.Controls
     public class DSkinTabControl : TabControl
     {
         private Color backColor = Color.Empty;
+        private readonly Borders borders;
 
         public DSkinTabControl()
         {
-            Borders = new Borders(() => Invalidate());
+            borders = new Borders(() => Invalidate());
         }
 
         public new Color BackColor
@@ -315,7 +348,11 @@ namespace DSkin.Controls
         }
 
         public bool BitmapCache { get; set; }
-        public Borders Borders { get; private set; }
+        public Borders Borders
+        {
+            get { return borders; }
+            set { if (value != null && value != borders) borders.CopyFrom(value); }
+        }
         public Color[] HoverBackColors { get; set; }
         public Color[] NormalBackColors { get; set; }
         public Color[] SelectedBackColors { get; set; }
@@ -477,7 +514,14 @@ namespace DSkin.Controls
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
-            if (!synced && tabControl != null && tabControl.TabCount > 0) SyncFromTabControl();
+            if (!synced && IsHandleCreated && tabControl != null && tabControl.TabCount > 0) SyncFromTabControl();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            synced = false;
+            SyncFromTabControl();
         }
 
         protected override void OnSizeChanged(EventArgs e)

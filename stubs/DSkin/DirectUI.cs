@@ -42,6 +42,14 @@ namespace DSkin.DirectUI
         public int LeftWidth { get { return leftWidth; } set { leftWidth = Math.Max(0, value); Changed(); } }
         public int RightWidth { get { return rightWidth; } set { rightWidth = Math.Max(0, value); Changed(); } }
 
+        /// <summary>Takes over the colours and widths of another instance (the owner keeps its own instance).</summary>
+        internal void CopyFrom(Borders other)
+        {
+            topColor = other.topColor; bottomColor = other.bottomColor; leftColor = other.leftColor; rightColor = other.rightColor;
+            topWidth = other.topWidth; bottomWidth = other.bottomWidth; leftWidth = other.leftWidth; rightWidth = other.rightWidth;
+            Changed();
+        }
+
         private void Changed()
         {
             if (changed != null) changed();
@@ -145,7 +153,11 @@ namespace DSkin.DirectUI
             BackgroundRender = new BackgroundRender();
         }
 
-        public Borders Borders { get { return borders; } }
+        public Borders Borders
+        {
+            get { return borders; }
+            set { if (value != null && value != borders) borders.CopyFrom(value); }
+        }
 
         public BackgroundRender BackgroundRender { get; set; }
 

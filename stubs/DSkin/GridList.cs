@@ -129,8 +129,14 @@ namespace DSkin.Controls
             set { cells = value ?? new List<DSkinGridListCell>(); }
         }
 
-        /// <summary>Position of the row in the grid's Rows.</summary>
-        public int Index { get; internal set; }
+        private int index;
+
+        /// <summary>Position of the row in the grid's Rows (repaints on change: alternate rows are tinted).</summary>
+        public int Index
+        {
+            get { return index; }
+            internal set { if (index != value) { index = value; Invalidate(); } }
+        }
 
         internal DSkinGridList Grid { get; set; }
 
@@ -161,7 +167,7 @@ namespace DSkin.Controls
         {
             Graphics g = e.Graphics;
             foreach (DSkinGridListCell cell in cells)
-                if (PaintedByRow(cell) && cell.Parent == null) cell.DrawValue(g, cell.Bounds, ForeColor);
+                if (PaintedByRow(cell) && cell.Parent == null) cell.DrawValue(g, cell.Bounds, ForeColor, Font);
             Color line = Grid != null ? Grid.GridLineColor : Color.Empty;
             if (!line.IsEmpty && line.A > 0)
             {
@@ -211,16 +217,16 @@ namespace DSkin.Controls
         {
         }
 
-        internal void DrawValue(Graphics g, Rectangle r, Color color)
+        internal void DrawValue(Graphics g, Rectangle r, Color color, Font font)
         {
             r.Inflate(-4, 0);
-            DuiText.Draw(g, Text, Font, color, r, ContentAlignment.MiddleLeft, false, System.Drawing.Text.TextRenderingHint.SystemDefault);
+            DuiText.Draw(g, Text, font, color, r, ContentAlignment.MiddleLeft, false, System.Drawing.Text.TextRenderingHint.SystemDefault);
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (DSkinGridListRow.PaintedByRow(this)) DrawValue(e.Graphics, ClientRectangle, Row != null ? Row.ForeColor : ForeColor);
+            if (DSkinGridListRow.PaintedByRow(this)) DrawValue(e.Graphics, ClientRectangle, Row != null ? Row.ForeColor : ForeColor, Font);
         }
     }
 
@@ -279,10 +285,12 @@ namespace DSkin.Controls
 
     /// <summary>
     /// A grid of rows under a header. Rows come from Rows.AddRow or DataSource; the body scrolls and
-    /// rows added at the end are scrolled into view. Rows out of view are parked below the visible area.
+    /// rows added at the end are scrolled into view. Only the rows in view are placed in the body, so
+    /// long lists stay cheap.
     /// </summary>
     public class DSkinGridList : UserControl, ISupportInitialize
     {
+        private readonly Borders borders;
         private readonly HeaderStrip header;
         private readonly RowHost body;
         private readonly VScrollBar vbar;
@@ -292,6 +300,7 @@ namespace DSkin.Controls
         private object dataSource;
         private Font headerFont;
         private DSkinGridListRow selectedItem;
+        private readonly List<DSkinGridListRow> shown = new List<DSkinGridListRow>();
         private Color doubleItemsBackColor = Color.FromArgb(245, 245, 245), gridLineColor = Color.FromArgb(225, 225, 225);
 
         public DSkinGridList()
@@ -301,7 +310,7 @@ namespace DSkin.Controls
             BackColor = Color.White;
             Columns = new DSkinGridListColumnCollection(this);
             Rows = new DSkinGridListRowCollection(this);
-            Borders = new Borders(BordersChanged);
+            borders = new Borders(BordersChanged);
             BackPageButton = new DuiButton();
             FirstPageButton = new DuiButton();
             GoPageButton = new DuiButton();
@@ -344,7 +353,11 @@ namespace DSkin.Controls
         public DuiButton NextPageButton { get; set; }
         public DSkinScrollBar HScrollBar { get; set; }
         public DSkinScrollBar VScrollBar { get; set; }
-        public Borders Borders { get; private set; }
+        public Borders Borders
+        {
+            get { return borders; }
+            set { if (value != null && value != borders) borders.CopyFrom(value); }
+        }
         public bool EnabledOrder { get; set; }
 
         public int ColumnHeight
@@ -469,6 +482,7 @@ namespace DSkin.Controls
                 GoPageButton.Dispose();
                 LastPageButton.Dispose();
                 NextPageButton.Dispose();
+                foreach (DSkinGridListRow row in Rows) row.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -540,18 +554,14 @@ namespace DSkin.Controls
             LayoutCells(row);
             row.MouseDown += (s, e) => SelectedItem = row;
             row.MouseWheel += (s, e) => ScrollBy(e.Delta);
-            body.SuspendLayout();
-            body.Controls.Add(row);
-            body.ResumeLayout(false);
             RowsChanged(true);
         }
 
         internal void DetachRow(DSkinGridListRow row)
         {
             if (selectedItem == row) selectedItem = null;
-            body.SuspendLayout();
-            body.Controls.Remove(row);
-            body.ResumeLayout(false);
+            shown.Remove(row);
+            if (row.Parent == body) body.Controls.Remove(row);
             row.Dispose();
         }
 
@@ -658,14 +668,35 @@ namespace DSkin.Controls
             {
                 settingBars = false;
             }
+            // Only the rows in view are children of the body; the others wait unparented.
             int width = Math.Max(contentW, viewW);
-            for (int i = 0; i < Rows.Count; i++)
+            int first = vOffset / rowHeight;
+            int last = viewH > 0 ? Math.Min(Rows.Count - 1, (vOffset + viewH - 1) / rowHeight) : first - 1;
+            body.SuspendLayout();
+            try
             {
-                DSkinGridListRow row = Rows[i];
-                int y = i * rowHeight - vOffset;
-                if (y + rowHeight <= 0 || y >= viewH) y = Math.Max(0, viewH);
-                var bounds = new Rectangle(-hOffset, y, width, rowHeight);
-                if (row.Bounds != bounds) row.Bounds = bounds;
+                for (int k = shown.Count - 1; k >= 0; k--)
+                {
+                    DSkinGridListRow row = shown[k];
+                    if (row.Index >= first && row.Index <= last) continue;
+                    shown.RemoveAt(k);
+                    if (row.Parent == body) body.Controls.Remove(row);
+                }
+                for (int i = first; i <= last; i++)
+                {
+                    DSkinGridListRow row = Rows[i];
+                    var bounds = new Rectangle(-hOffset, i * rowHeight - vOffset, width, rowHeight);
+                    if (row.Bounds != bounds) row.Bounds = bounds;
+                    if (row.Parent != body)
+                    {
+                        body.Controls.Add(row);
+                        shown.Add(row);
+                    }
+                }
+            }
+            finally
+            {
+                body.ResumeLayout(false);
             }
             header.Invalidate();
         }

@@ -115,6 +115,7 @@ namespace DSkin.Controls
     /// </summary>
     public class DSkinListBox : Panel, ISupportInitialize, IDuiItemHost
     {
+        private readonly Borders borders;
         private readonly VScrollBar bar;
         private readonly List<Point> positions = new List<Point>();
         private int offset, contentHeight, scrollBarWidth = 10;
@@ -126,7 +127,7 @@ namespace DSkin.Controls
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer |
                 ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint, true);
             Items = new DuiItemCollection(this);
-            Borders = new Borders(() => Invalidate());
+            borders = new Borders(() => Invalidate());
             bar = new VScrollBar { Visible = false, Width = scrollBarWidth, SmallChange = 20, Cursor = Cursors.Default };
             bar.ValueChanged += (s, e) => { if (!settingBar) { offset = bar.Value; PlaceItems(); } };
             Controls.Add(bar);
@@ -134,7 +135,11 @@ namespace DSkin.Controls
 
         public DuiItemCollection Items { get; private set; }
 
-        public Borders Borders { get; private set; }
+        public Borders Borders
+        {
+            get { return borders; }
+            set { if (value != null && value != borders) borders.CopyFrom(value); }
+        }
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
 

@@ -40,7 +40,7 @@ namespace MidaRel.Tests
             {
                 Program.Initialize(new string[0]);
                 created = new Form { ShowInTaskbar = false, Text = "test host" };
-                created.CreateControl();
+                IntPtr handle = created.Handle;
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (s, e) => Answer();
                 timer.Start();
@@ -127,9 +127,12 @@ namespace MidaRel.Tests
         public static T Field<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
 
-        /// <summary>Raises the control's Click as a mouse click would, wherever the control is.</summary>
-        public static void Click(Control control) =>
+        /// <summary>Raises the control's Click and MouseClick as a left click does, wherever the control is.</summary>
+        public static void Click(Control control)
+        {
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+        }
 
         public static void Click(object owner, string name) => Click(Field<Control>(owner, name));
 
