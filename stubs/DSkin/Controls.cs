@@ -1,8 +1,6 @@
 // Stand-in for the DSkin UI library (no registry serves it): panels, labels, buttons, text boxes, combo, check box, numeric, group box and tabs, built on Windows Forms.
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;

@@ -63,6 +63,9 @@ namespace MidaRel.Tests
 
         public static void ClearSeen() { lock (seen) seen.Clear(); }
 
+        /// <summary>Waits until a message box or tip containing the text has been shown.</summary>
+        public static void WaitSeen(string text) => WaitUntil(() => Seen.Any(t => t.Contains(text)));
+
         /// <summary>Answers the next message box whose text contains <paramref name="text"/>.</summary>
         public static void Reply(string text, DialogResult result) =>
             On<MessageBoxTips>(f => MessageText(f).Contains(text), f => f.DialogResult = result);
