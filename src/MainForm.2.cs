@@ -135,11 +135,11 @@ namespace MidaRel
                         process.Counter.Group1CurrentCode = qu.boxNo;
                         process.Counter.Group1CurrentBoxNo = qu.SortBoxNo;
                         process.Counter.Group1CurrentIndex = qu.CurrentIndex;
-                        // A channel whose latest record holds an index of exactly 30 resumes at
-                        // index 0, while the other restored values (level counters, codes and box
-                        // number) are kept as stored. The same rule repeats for channels 2 to 6
-                        // below.
-                        if (qu.CurrentIndex == 30)
+                        // A channel whose latest record filled its box (the order's bags per box)
+                        // resumes at index 0, so the next bag starts a new box, while the other
+                        // restored values (level counters, codes and box number) are kept as
+                        // stored. The same rule repeats for channels 2 to 6 below.
+                        if (qu.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
                         {
                             process.Counter.Group1CurrentIndex = 0;
                         }
@@ -153,7 +153,7 @@ namespace MidaRel
                         process.Counter.Group2CurrentCode = qu.boxNo;
                         process.Counter.Group2CurrentBoxNo = qu.SortBoxNo;
                         process.Counter.Group2CurrentIndex = qu.CurrentIndex;
-                        if (qu.CurrentIndex == 30)
+                        if (qu.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
                         {
                             process.Counter.Group2CurrentIndex = 0;
                         }
@@ -167,7 +167,7 @@ namespace MidaRel
                         process.Counter.Group3CurrentCode = qu.boxNo;
                         process.Counter.Group3CurrentBoxNo = qu.SortBoxNo;
                         process.Counter.Group3CurrentIndex = qu.CurrentIndex;
-                        if (qu.CurrentIndex == 30)
+                        if (qu.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
                         {
                             process.Counter.Group3CurrentIndex = 0;
                         }
@@ -181,7 +181,7 @@ namespace MidaRel
                         process.Counter.Group4CurrentCode = qu.boxNo;
                         process.Counter.Group4CurrentBoxNo = qu.SortBoxNo;
                         process.Counter.Group4CurrentIndex = qu.CurrentIndex;
-                        if (qu.CurrentIndex == 30)
+                        if (qu.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
                         {
                             process.Counter.Group4CurrentIndex = 0;
                         }
@@ -195,7 +195,7 @@ namespace MidaRel
                         process.Counter.Group5CurrentCode = qu.boxNo;
                         process.Counter.Group5CurrentBoxNo = qu.SortBoxNo;
                         process.Counter.Group5CurrentIndex = qu.CurrentIndex;
-                        if (qu.CurrentIndex == 30)
+                        if (qu.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
                         {
                             process.Counter.Group5CurrentIndex = 0;
                         }
@@ -209,7 +209,7 @@ namespace MidaRel
                         process.Counter.Group6CurrentCode = qu.boxNo;
                         process.Counter.Group6CurrentBoxNo = qu.SortBoxNo;
                         process.Counter.Group6CurrentIndex = qu.CurrentIndex;
-                        if (qu.CurrentIndex == 30)
+                        if (qu.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
                         {
                             process.Counter.Group6CurrentIndex = 0;
                         }
