@@ -130,7 +130,7 @@ namespace MidaRel
         public string Token { get; set; } = "routing";
 
         [Category("Hardware"), Description("默认参考参数。")]
-        public HandyProcess.HardwareModel DefaultPara { get; set; }
+        public HandyProcess.HardwareModel DefaultPara { get; set; } = HandyProcess.HardwareModel.GetPresets("Default");
 
         /// <summary>
         /// The temporary queue limit is far smaller than the history and memory limits, 100 against

@@ -160,12 +160,12 @@ namespace MidaRel
         private void DSkComboBoxHardware_SelectedIndexChanged(object sender, EventArgs e)
         {
             paraIndex = dSkComboBoxHardware.SelectedIndex;
-            // The index addresses HardwareList directly, which relies on the combo box and the
-            // list sharing order.
-            Program.Parameter.SelectedData = Program.Parameter.HardwareList[dSkComboBoxHardware.SelectedIndex].Data;
 
             if (dSkComboBoxHardware.SelectedItem != null)
             {
+                // The index addresses HardwareList directly, which relies on the combo box and the
+                // list sharing order. Clearing or removing the selected item leaves no selection.
+                Program.Parameter.SelectedData = Program.Parameter.HardwareList[dSkComboBoxHardware.SelectedIndex].Data;
                 HardwareModel selectedItem = (HardwareModel)dSkComboBoxHardware.SelectedItem;
                 // The grid is rebuilt from scratch on every selection. The "group" column must
                 // stay first, because AcceptTask reads Cells[0] to locate the edited parameter.

@@ -39,6 +39,8 @@ namespace MidaRel.Tests
             var thread = new Thread(() =>
             {
                 Program.Initialize(new string[0]);
+                // An exception on the UI thread is reported instead of ending the message loop.
+                Application.ThreadException += (s, e) => Console.WriteLine("UI thread exception: " + e.Exception);
                 created = new Form { ShowInTaskbar = false, Text = "test host" };
                 IntPtr handle = created.Handle;
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -106,8 +108,9 @@ namespace MidaRel.Tests
                     rules.Remove(rule);
                 }
                 handled.Add(form);
+                // Posted, so that a dialog the response opens is answered by a later tick.
                 if (rule != null)
-                    rule.Respond(form);
+                    host.BeginInvoke(new Action(() => rule.Respond(form)));
                 else if (form is MessageBoxTips && form.AcceptButton is Button accept)
                     form.DialogResult = accept.DialogResult;
             }
@@ -137,7 +140,14 @@ namespace MidaRel.Tests
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
         }
 
-        public static void Click(object owner, string name) => Click(Field<Control>(owner, name));
+        public static void Click(object owner, string name)
+        {
+            object target = Field<object>(owner, name);
+            if (target is ToolStripItem item)
+                typeof(ToolStripItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { EventArgs.Empty });
+            else
+                Click((Control)target);
+        }
 
         public static int FreePort()
         {
