@@ -107,6 +107,9 @@ namespace MidaRel.Tests
                     rule = rules.FirstOrDefault(r => r.Match(form));
                     rules.Remove(rule);
                 }
+                // Another dialog may still be setting itself up: it is looked at again on the next tick.
+                if (rule == null && !(form is MessageBoxTips))
+                    continue;
                 handled.Add(form);
                 // Posted, so that a dialog the response opens is answered by a later tick.
                 if (rule != null)
