@@ -4,8 +4,10 @@ set -uo pipefail
 cd "$(dirname "$0")/.."
 dotnet build MidaRel.slnx -v q -nologo || exit 1
 home="$(mktemp -d)"
+trap 'rm -rf "$home"' EXIT
+mkdir -p "$home/tmp"
 log="$home/xunit.log"
-HOME="$home" MONO_IOMAP=all timeout 1800 xvfb-run -a -s "-screen 0 1366x768x24" \
+HOME="$home" TMPDIR="$home/tmp" MONO_IOMAP=all timeout 1800 xvfb-run -a -s "-screen 0 1366x768x24" \
   mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/MidaRel.Tests/bin/Debug/net48/MidaRel.Tests.dll -noshadow -parallel none "$@" | tee "$log"
 status=${PIPESTATUS[0]}
