@@ -111,6 +111,35 @@ namespace MidaRel.Tests
         }
 
         [Fact]
+        public void Tray_takes_the_closed_window_and_shows_it_again_and_the_position_is_kept()
+        {
+            Data.Reset();
+            Program.Settings.ShowTray = true;
+            try
+            {
+                MainForm form = Data.OpenMain();
+                Assert.True(Ui.Run(() => form.niTray.Visible));
+                Ui.Run(() => form.Close());
+                Assert.False(Ui.Run(() => form.Visible || form.IsDisposed));
+                Ui.Run(() => Ui.Click(form, "tsmiTrayShow"));
+                Assert.True(Ui.Run(() => form.Visible));
+                Ui.Run(() =>
+                {
+                    form.WindowState = FormWindowState.Normal;
+                    form.Location = new Point(15, 25);
+                    form.Size = new Size(1100, 780);
+                });
+                Assert.Equal(new Point(15, 25), Program.Settings.MainFormPosition);
+                Assert.Equal(new Size(1100, 780), Program.Settings.MainFormSize);
+                Ui.Run(() => form.Hide());
+            }
+            finally
+            {
+                Program.Settings.ShowTray = false;
+            }
+        }
+
+        [Fact]
         public void Skin_colour_is_applied_to_the_window_and_kept_in_the_settings()
         {
             Data.Reset();

@@ -155,7 +155,7 @@ namespace MidaRel.Tests
         }
 
         [Fact]
-        public void Debug_log_and_feedback_show_the_debug_log()
+        public void Caption_buttons_open_the_menu_the_skin_panel_and_the_debug_log()
         {
             Data.Reset();
             MainForm form = Data.OpenMain();
@@ -170,6 +170,9 @@ namespace MidaRel.Tests
             Assert.True(Ui.Run(() => DebugForm.GetFormInstance(DebugHelper.Logger).Visible));
             Ui.Run(() => { DebugForm.GetFormInstance(DebugHelper.Logger).Close(); Ui.Click(strip.Controls[1]); });
             Assert.True(Ui.Run(() => Ui.Field<DSkinPanel>(form, "dPanelColorOptions").Visible));
+            Ui.Run(() => Ui.Click(strip.Controls[0]));
+            Assert.True(Ui.Run(() => Ui.Field<ContextMenuStrip>(form, "cmsMore").Visible));
+            Ui.Run(() => Ui.Field<ContextMenuStrip>(form, "cmsMore").Close());
             Ui.Run(() => form.Hide());
         }
 
