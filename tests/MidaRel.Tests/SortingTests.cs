@@ -195,6 +195,16 @@ namespace MidaRel.Tests
             Saved(Bags[3].no);
             Input(Bags[3].no);
             Assert.Contains(Ui.Seen, t => t.Contains($"血浆编号[{Bags[3].no}]已分拣"));
+            Ui.Run(() =>
+            {
+                Ui.Field<DSkinComboBox>(form, "dComboBoxCheckType").SelectedIndex = 0;
+                Ui.Field<DSkinTextBox>(form, "dTextBoxCheckData").Text = "B" + Bags[6].no.Substring(4);
+                Ui.Click(form, "dButtonSelect");
+                Ui.Click(form, "dButtonInsert");
+            });
+            Ui.WaitUntil(() => plc.GetCommands().Length == 3);
+            Assert.Equal(0xB3, plc.GetCommands()[2]);
+            Assert.Equal("", Ui.Run(() => Ui.Field<DSkinTextBox>(form, "dTextBoxQueryContent").Text));
             Ui.Reply("请确认是否停止分拣工作", DialogResult.Yes);
             Ui.Run(() => { Ui.Click(form, "dButtonSwitch"); form.Hide(); });
 
