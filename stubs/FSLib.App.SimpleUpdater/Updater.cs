@@ -1,4 +1,4 @@
-// Stand-in for the maker's update checker: downloads an update description (http or file URL) and compares versions.
+// Stand-in for the FSLib.App.SimpleUpdater update checker (no registry serves it): downloads an update description (http or file URL) and compares versions.
 using System;
 using System.Linq;
 using System.Net;
