@@ -9,55 +9,17 @@ namespace HandyProcess
     /// <see cref="OnReceivedEvent"/> on the reading thread, but only while the job runs
     /// (between <see cref="StartJob"/> and <see cref="StopJob"/>); lines completed while stopped are dropped.
     /// </summary>
-    public class Scanner
+    public class Scanner : DeviceClient
     {
         private const int MaxLineLength = 64 * 1024;
 
-        private readonly LinkManager links;
-        private volatile bool running;
-
-        public Scanner()
+        public Scanner() : base("阅读器", false)
         {
-            links = new LinkManager("阅读器", false, CreateReceiver, RaiseMessage);
         }
 
         public event EventHandler<string> OnReceivedEvent;
 
-        public event EventHandler<ErrorMessagedEventArgs> OnMessagedEvent;
-
-        public bool Connected
-        {
-            get { return links.Connected; }
-        }
-
-        /// <summary>Connects to the reader over TCP (timeout ~2 s). False on failure.</summary>
-        public bool OpenConnect(string ip, int port)
-        {
-            return links.Open(() => DeviceLink.OpenTcp(ip, port), ip + ":" + port);
-        }
-
-        /// <summary>Opens the reader's serial port. False on failure.</summary>
-        public bool OpenConnect(string comPort, int baudRate, int dataBits)
-        {
-            return links.Open(() => DeviceLink.OpenSerial(comPort, baudRate, dataBits), comPort + "," + baudRate + "," + dataBits);
-        }
-
-        public void StartJob()
-        {
-            running = true;
-        }
-
-        public void StopJob()
-        {
-            running = false;
-        }
-
-        public void CloseConnect()
-        {
-            links.Close();
-        }
-
-        private Action<byte[], int> CreateReceiver()
+        protected override Action<byte[], int> CreateReceiver()
         {
             var decoder = Encoding.UTF8.GetDecoder();
             var pending = new StringBuilder();
@@ -78,7 +40,7 @@ namespace HandyProcess
                         {
                             string line = pending.ToString().Trim();
                             pending.Clear();
-                            if (line.Length > 0 && running)
+                            if (line.Length > 0 && Running)
                             {
                                 RaiseReceived(line);
                             }
@@ -106,23 +68,6 @@ namespace HandyProcess
             catch (Exception ex)
             {
                 RaiseMessage("处理条码时出错:" + line, ex);
-            }
-        }
-
-        private void RaiseMessage(string message, Exception exception)
-        {
-            var handler = OnMessagedEvent;
-            if (handler == null)
-            {
-                return;
-            }
-            try
-            {
-                handler(this, new ErrorMessagedEventArgs(message, exception));
-            }
-            catch
-            {
-                // A failing message handler must not end the reading thread.
             }
         }
     }
