@@ -84,10 +84,13 @@ namespace MidaRel.Tests
             return form;
         }
 
+        /// <summary>Sends a code and waits for its command at the PLC and its row in the check grid (added last).</summary>
         private void Scan(MainForm form, string code, int commandsAfter)
         {
+            var grid = Ui.Field<DSkinGridList>(form, "dGridListLv1Data");
+            int rows = Ui.Run(() => grid.Rows.Count);
             reader.Send(code);
-            Ui.WaitUntil(() => plc.GetCommands().Length >= commandsAfter);
+            Ui.WaitUntil(() => plc.GetCommands().Length >= commandsAfter && grid.Rows.Count > rows);
         }
 
         private static SortRecord Saved(string plasmaNo)
@@ -100,6 +103,7 @@ namespace MidaRel.Tests
         public void Scanned_bags_go_to_their_channels_get_box_codes_and_are_saved_and_rejects_go_to_the_lane()
         {
             MainForm form = Start();
+            Ui.WaitUntil(() => plc.GetCommands().Length == 1);
             Assert.Equal(new[] { 0xA1 }, plc.GetCommands());
             Scan(form, "24060100001", 2);            // a short code: the station id is put in front
             Scan(form, Bags[1].no, 3);
@@ -132,7 +136,7 @@ namespace MidaRel.Tests
 
             Ui.Reply("请确认是否停止分拣工作", DialogResult.Yes);
             Ui.Run(() => Ui.Click(form, "dButtonSwitch"));
-            Assert.Equal(0xA2, plc.GetCommands().Last());
+            Ui.WaitUntil(() => plc.GetCommands().Last() == 0xA2);
             Assert.False(form.RunningState);
             Ui.Run(() => form.Hide());
         }
