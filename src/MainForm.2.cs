@@ -557,6 +557,8 @@ namespace MidaRel
 
         private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // The tray icon goes before DisposeMethod's Application.Exit closes its window.
+            this.niTray.Dispose();
         }
     }
     #endregion

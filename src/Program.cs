@@ -97,6 +97,15 @@ namespace MidaRel
         public static void Restart()
         {
             SettingManager.SaveAllSettings();
+            // The old window ends through its own exit path; the restart is already confirmed, so
+            // the exit confirmation is skipped. A refused exit starts no new instance.
+            MainForm.NormallyState = false;
+            MainForm.ForceClose();
+            if (!MainForm.IsDisposed)
+            {
+                MainForm.NormallyState = true;
+                return;
+            }
             string exe = Application.ExecutablePath;
             string arguments = string.Join(" ", Environment.GetCommandLineArgs().Skip(1).Select(a => "\"" + a + "\""));
             // Under Mono the program is started through the runtime that runs it now.
@@ -108,7 +117,6 @@ namespace MidaRel
             {
                 Process.Start(exe, arguments);
             }
-            Application.Exit();
         }
 
         /// <summary>
