@@ -23,8 +23,10 @@ namespace MidaRel
             this.Icon = Program.Icon;
             this.Text = caption ?? "";
             this.dLabelMessage.Text = text ?? "";
-            this.dLabelMessage.MaximumSize = new Size(Math.Max(minWidth, 360), 0);
-            this.ClientSize = new Size(Math.Max(minWidth, Math.Max(this.dLabelMessage.PreferredSize.Width + 40, 300)), this.dLabelMessage.PreferredSize.Height + 90);
+            // The text wraps at the box width and the label takes the height of the wrapped text.
+            this.dLabelMessage.AutoSize = false;
+            this.dLabelMessage.Size = TextRenderer.MeasureText(this.dLabelMessage.Text, this.dLabelMessage.Font, new Size(Math.Max(minWidth, 360), 0), TextFormatFlags.WordBreak) + new Size(4, 4);
+            this.ClientSize = new Size(Math.Max(minWidth, Math.Max(this.dLabelMessage.Width + 40, 300)), this.dLabelMessage.Height + 90);
         }
 
         /// <summary>

@@ -151,6 +151,15 @@ namespace DSkin.Controls
             Invalidate(true);
         }
 
+        /// <summary>A click on a cell the row paints is that cell's click.</summary>
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            foreach (DSkinGridListCell cell in cells)
+                if (PaintedByRow(cell) && cell.Parent == null && cell.Bounds.Contains(e.Location))
+                    cell.RaiseMouseClick(new MouseEventArgs(e.Button, e.Clicks, e.X - cell.Left, e.Y - cell.Top, e.Delta));
+        }
+
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             Color back = Color.White;
@@ -212,6 +221,8 @@ namespace DSkin.Controls
         }
 
         internal void Initialize() { OnCellInitialized(); }
+
+        internal void RaiseMouseClick(MouseEventArgs e) { OnMouseClick(e); }
 
         internal virtual void ValueUpdated()
         {

@@ -110,6 +110,37 @@ namespace MidaRel.Tests
             Ui.Run(() => form.Hide());
         }
 
+        /// <summary>The whole text fits: wrapped to more than one line, inside the label, the label above the buttons.</summary>
+        private static void AssertFits(MessageBoxTips box)
+        {
+            Control label = box.Controls.Find("dLabelMessage", true)[0];
+            Size needed = TextRenderer.MeasureText(label.Text, label.Font, new Size(label.Width, 0), TextFormatFlags.WordBreak);
+            Assert.True(needed.Height > label.Font.Height * 3 / 2, "one line only");
+            Assert.True(needed.Height <= label.Height && label.Right <= box.ClientSize.Width, $"cut: {needed} in {label.Size}");
+            Assert.True(label.Bottom <= box.Controls.Find("buttonPanel", true)[0].Top);
+        }
+
+        [Fact]
+        public void Long_messages_and_tips_wrap_and_the_box_grows_to_fit()
+        {
+            Data.Reset();
+            MainForm form = Data.OpenMain();
+            string text = "挑浆准备号:PD20261215001有未进行分拣的血浆信息,数据不能上传！请先完成分拣后再上传。";
+            Exception fault = new Exception("not shown");
+            Ui.On<MessageBoxTips>(f => Ui.MessageText(f) == text, f =>
+            {
+                fault = Record.Exception(() => AssertFits(f));
+                f.DialogResult = DialogResult.OK;
+            });
+            Ui.Run(() => MessageBoxTips.Show(text, "消 息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk));
+            Assert.Null(fault);
+
+            MessageBoxTips.ShowTips("非" + text);
+            Ui.WaitUntil(() => Application.OpenForms.OfType<MessageBoxTips>().Any(f => f.Visible && Ui.MessageText(f) == "非" + text));
+            Ui.Run(() => AssertFits(Application.OpenForms.OfType<MessageBoxTips>().First(f => Ui.MessageText(f) == "非" + text)));
+            Ui.Run(() => form.Hide());
+        }
+
         [Fact]
         public void Tray_takes_the_closed_window_and_shows_it_again_and_the_position_is_kept()
         {

@@ -110,20 +110,33 @@ namespace MidaRel.Tests
         {
             Data.Reset();
             MainForm form = Data.OpenMain();
+            string picked = null;
+            int pickedAuthority = -1;
             Ui.On<MasterForm>(f => true, f =>
             {
-                f.Controls.Find("dTextBoxUserName", true)[0].Text = "zhang";
+                var name = f.Controls.Find("dTextBoxUserName", true)[0];
+                var authority = (ComboBox)f.Controls.Find("dComboBoxAuthority", true)[0];
+                var grid = (DSkinGridList)f.Controls.Find("dGridListUsers", true)[0];
+                DSkinGridListRow Row(string user) => grid.Rows.First(r => (string)r.Cells[0].Value == user);
+                name.Text = "zhang";
                 f.Controls.Find("dTextBoxPassword", true)[0].Text = "pw1";
-                ((ComboBox)f.Controls.Find("dComboBoxAuthority", true)[0]).SelectedIndex = (int)EMasterUserType.Operator;
+                authority.SelectedIndex = (int)EMasterUserType.Operator;
                 Ui.Click(f.Controls.Find("dButtonAdd", true)[0]);
-                ((ComboBox)f.Controls.Find("dComboBoxAuthority", true)[0]).SelectedIndex = (int)EMasterUserType.Admin;
+                // A click on a user's row picks that user and shows its authority.
+                Ui.Click(Row("admin"));
+                picked = name.Text;
+                pickedAuthority = authority.SelectedIndex;
+                Ui.Click(Row("zhang"));
+                authority.SelectedIndex = (int)EMasterUserType.Admin;
                 Ui.Click(f.Controls.Find("dButtonUpdate", true)[0]);
-                f.Controls.Find("dTextBoxUserName", true)[0].Text = "op";
+                Ui.Click(Row("op"));
                 Ui.Click(f.Controls.Find("dButtonDelete", true)[0]);
                 f.Close();
             });
             Ui.Reply("删除", DialogResult.Yes);
             Menu(form, "tsmiMoreUserManage");
+            Assert.Equal("admin", picked);
+            Assert.Equal((int)EMasterUserType.SuperAdmin, pickedAuthority);
             Assert.Equal(EMasterUserType.Admin, Program.DBManager.Select<MasterUser>(a => a.UserName == "zhang").Single().Authority);
             Assert.Empty(Program.DBManager.Select<MasterUser>(a => a.UserName == "op"));
             Ui.Run(() => form.Hide());
