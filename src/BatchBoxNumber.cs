@@ -45,8 +45,8 @@ namespace MidaRel
             {
                 try
                 {
-                    // Empty or non-numeric content throws and restarts the counter, so the next
-                    // number is 1.
+                    // Empty or non-numeric content restarts the counter, so the next number is
+                    // 1; a file that cannot be read throws, so no number is handed out again.
                     using (StreamReader Reader = new StreamReader(filePath, Encoding.UTF8))
                     {
                         id = Convert.ToInt32(Reader.ReadToEnd());
@@ -54,7 +54,7 @@ namespace MidaRel
                         Reader.Dispose();
                     }
                 }
-                catch (Exception)
+                catch (FormatException)
                 {
                     id = 0;
                 }
@@ -108,7 +108,7 @@ namespace MidaRel
                         Reader.Dispose();
                     }
                 }
-                catch (Exception)
+                catch (FormatException)
                 {
                     id = 0;
                 }
@@ -160,7 +160,7 @@ namespace MidaRel
                         Reader.Dispose();
                     }
                 }
-                catch (Exception)
+                catch (FormatException)
                 {
                     id = 0;
                 }
@@ -213,7 +213,7 @@ namespace MidaRel
                         Reader.Dispose();
                     }
                 }
-                catch (Exception)
+                catch (FormatException)
                 {
                     id = 0;
                 }
@@ -267,7 +267,7 @@ namespace MidaRel
                         Reader.Dispose();
                     }
                 }
-                catch (Exception)
+                catch (FormatException)
                 {
                     id = 0;
                 }

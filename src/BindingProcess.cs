@@ -880,14 +880,15 @@ namespace MidaRel
         #region  流程控制函数
         /// <summary>
         /// Opens the scanner and then the PLC, each only if enabled, and reports each failure
-        /// through OnErrorMessagedEvent. The returned flag is the result of the last step that was
-        /// tried. Both worker threads are started whether or not the connections succeed.
+        /// through OnErrorMessagedEvent. The returned flag is true only when every enabled device
+        /// opened. Both worker threads are started whether or not the connections succeed.
         /// </summary>
         public bool OpenConnect(ProtocolModel scan, ProtocolModel plc)
         {
             try
             {
                 bool flag = true;
+                bool scanFlag = true;
                 if (flag)
                 {
                     if (scan.Enable)
@@ -906,6 +907,7 @@ namespace MidaRel
                             flag = false;
                         }
                     }
+                    scanFlag = flag;
                     if (plc.Enable)
                     {
                         if (plc.Type == ProtocolType.Serial)
@@ -941,7 +943,7 @@ namespace MidaRel
                     IsBackground = true
                 };
                 this.th2.Start();
-                return flag;
+                return flag && scanFlag;
             }
             catch (Exception e)
             {
@@ -996,7 +998,7 @@ namespace MidaRel
 
         /// <summary>
         /// WorkingState is cleared first, so it reads false even if stopping the scanner or sending
-        /// 0xA2 throws. Those exceptions are swallowed.
+        /// 0xA2 throws. Such an exception is reported through OnErrorMessagedEvent.
         /// </summary>
         public void StopJob()
         {
@@ -1006,8 +1008,9 @@ namespace MidaRel
                 this.scanner.StopJob();
                 this.siemensClient.SetCommand(0xa2);
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                this.OnErrorMessagedEvent?.Invoke(this, new ErrorMessagedEventArgs("停止分拣失败,请检查硬件连接!", e));
             }
         }
 

@@ -30,13 +30,14 @@ namespace MidaRel
                 {
                     using (StreamReader Reader = new StreamReader(filePath, Encoding.UTF8))
                     {
-                        // An unreadable or empty file restarts the counter at 1.
+                        // An empty or non-numeric file restarts the counter at 1; a file that
+                        // cannot be read throws, so no issued code is handed out again.
                         id = Convert.ToInt32(Reader.ReadToEnd());
                         Reader.Close();
                         Reader.Dispose();
                     }
                 }
-                catch (Exception)
+                catch (FormatException)
                 {
                     id = 0;
                 }
@@ -94,7 +95,7 @@ namespace MidaRel
                         Reader.Dispose();
                     }
                 }
-                catch (Exception)
+                catch (FormatException)
                 {
                     id = 0;
                 }
@@ -149,7 +150,7 @@ namespace MidaRel
                         Reader.Dispose();
                     }
                 }
-                catch (Exception)
+                catch (FormatException)
                 {
                     id = 0;
                 }
@@ -204,7 +205,7 @@ namespace MidaRel
                         Reader.Dispose();
                     }
                 }
-                catch (Exception)
+                catch (FormatException)
                 {
                     id = 0;
                 }
@@ -259,7 +260,7 @@ namespace MidaRel
                         Reader.Dispose();
                     }
                 }
-                catch (Exception)
+                catch (FormatException)
                 {
                     id = 0;
                 }

@@ -81,9 +81,9 @@ namespace MidaRel
                 // so multi-line messages are not clipped.
                 duiBaseControl.Size = new Size(dListBox.Width - 10, 6 + duiTextBox.Size.Height);
                 duiBaseControl.Name = "";
-                // Every item gets the same empty Tag, so once any item is clicked SelectTag equals
-                // every item's Tag and the hover handlers stop changing colours.
-                duiBaseControl.Tag = "";
+                // Every item gets its own Tag, so only the clicked item keeps its colour while the
+                // pointer passes over it.
+                duiBaseControl.Tag = Guid.NewGuid().ToString();
                 dListBox.Items.Add(duiBaseControl);
                 // Caps the list at 1000 entries by dropping the oldest, keeping memory bounded on
                 // long runs.

@@ -109,10 +109,14 @@ namespace MidaRel
                 duiBaseControl.Name = "";
                 duiBaseControl.Tag = "";
                 dListBox.Items.Add(duiBaseControl);
-                // Dropping the oldest item shifts every index by one, so group headers' stored
-                // Name indices no longer match once the list passes 1000 items.
+                // Dropping the oldest item shifts every index by one, so each group header's
+                // stored Name index is moved down with it.
                 if (dListBox.Items.Count > 1000)
+                {
                     dListBox.Items.RemoveAt(0);
+                    foreach (DuiBaseControl item in dListBox.Items)
+                        if (item.Tag is GroupEntity) item.Name = (Convert.ToInt32(item.Name) - 1).ToString();
+                }
             }));
         }
 
@@ -183,7 +187,7 @@ namespace MidaRel
 
         private void GroupMouseLeave(object sender, EventArgs e)
         {
-            ((DuiBaseControl)sender).BackColor = Color.Transparent;
+            ((DuiBaseControl)sender).BackColor = Color.WhiteSmoke;
         }
 
         private void GroupMouseEnter(object sender, EventArgs e)

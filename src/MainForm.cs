@@ -315,9 +315,10 @@ namespace MidaRel
         /// </summary>
         public void DataHandle()
         {
-            // Runs on a background thread until StopThread sets exitJob; the loop body runs at
-            // least once, so one pass over pending records always happens even if exitJob was set
-            // before the thread started.
+            // Runs on a background thread until StopThread sets exitJob and no record is left
+            // queued (or an insert fails after exitJob); the loop body runs at least once, so one
+            // pass over pending records always happens even if exitJob was set before the thread
+            // started.
             do
             {
                 // Count is read outside the lock only as a cheap pre-check; the real snapshot is
@@ -340,14 +341,24 @@ namespace MidaRel
                         }
                     }
                     // Insert runs outside the lock so a slow database write does not block the
-                    // sorting process from queueing new records. An exception here is not caught
-                    // and ends the thread, which stops all later saving.
-                    if (records.Count > 0) { Program.DBManager.Insert(records); }
+                    // sorting process from queueing new records. A failed insert puts its records
+                    // back at the front of the queue for the next pass; once exitJob is set there
+                    // is no next pass, and the failure is only written to the debug log.
+                    try
+                    {
+                        if (records.Count > 0) { Program.DBManager.Insert(records); }
+                    }
+                    catch (Exception ex)
+                    {
+                        DebugHelper.WriteException(ex, "保存分拣记录失败");
+                        if (this.exitJob) { break; }
+                        lock (this.listSortRecord) { this.listSortRecord.InsertRange(0, records); }
+                    }
                 }
-                // Records are written in batches at most about every 500 ms; anything queued after
-                // the last pass before exitJob is seen stays unsaved.
+                // Records are written in batches at most about every 500 ms; records still queued
+                // when exitJob is seen get one more pass before the thread ends.
                 Thread.Sleep(500);
-            } while (!this.exitJob);
+            } while (!this.exitJob || this.listSortRecord.Count > 0);
         }
         /// <summary>
         /// 核心分拣流程处理事件

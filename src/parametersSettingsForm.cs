@@ -45,9 +45,9 @@ namespace MidaRel
             pcPLC.LoadData(Program.Parameter.PmPLC);
 
             dSkComboBoxHardware.Items.AddRange(Program.Parameter.HardwareList.ToArray());//绑定参数下拉表
-            // The group is matched by Name. If no name matches, index -1 leaves the combo box with
-            // nothing selected.
-            dSkComboBoxHardware.SelectedIndex = Program.Parameter.HardwareList.FindIndex(i => i.Name.Equals(Program.Parameter.SelectedData));//默认选择哪一个
+            // The group is matched by Data, which is what SelectedData stores. If none matches,
+            // index -1 leaves the combo box with nothing selected.
+            dSkComboBoxHardware.SelectedIndex = Program.Parameter.HardwareList.FindIndex(i => i.Data.Equals(Program.Parameter.SelectedData));//默认选择哪一个
         }
         private void ParametersSettingsForm_Load(object sender, EventArgs e)
         {

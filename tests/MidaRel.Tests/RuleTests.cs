@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using HandyModule;
 using HandyProcess;
 using MidaRel.Enums;
 using MidaRel.Models;
@@ -56,6 +57,16 @@ namespace MidaRel.Tests
             Assert.Equal(new[] { 4, 5, 5 }, channels);
             Assert.Equal(new[] { "True:4#-BOX0", "False:5#", "False:5#" }, messages);
             Assert.Equal(new[] { 3, 1, 2 }, new[] { process.Counter.ScanAllCounter, process.Counter.ScanOKCounter, process.Counter.ScanNGCounter });
+        }
+
+        [Fact]
+        public void A_box_code_counter_that_cannot_be_read_issues_no_code_and_the_next_code_goes_on_from_it()
+        {
+            string first = CodeGeneration.GetLevelPureCode3();
+            // Another reader holds the counter file for a moment and lets only writers in.
+            using (new FileStream(Path.Combine(Helpers.AppDataPath, "GenerationCode3.dat"), FileMode.Open, FileAccess.Read, FileShare.Write))
+                Assert.Throws<IOException>(() => CodeGeneration.GetLevelPureCode3());
+            Assert.Equal(int.Parse(first.Substring(6)) + 1, int.Parse(CodeGeneration.GetLevelPureCode3().Substring(6)));
         }
 
         [Fact]

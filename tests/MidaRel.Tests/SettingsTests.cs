@@ -93,9 +93,13 @@ namespace MidaRel.Tests
         {
             Data.Reset();
             Program.Parameter.HardwareList = HardwareModel.GetPresetsList();
-            Program.Parameter.HardwareList.Add(HardwareModel.GetPresets("二号线"));
-            Program.Parameter.SelectedData = "二号线";
+            // The stored choice is the group's Data (the product it is for), not its name.
+            HardwareModel second = HardwareModel.GetPresets("二号线");
+            second.Data = "PD";
+            Program.Parameter.HardwareList.Add(second);
+            Program.Parameter.SelectedData = "PD";
             ParametersSettingsForm form = Ui.Run(() => { var f = new ParametersSettingsForm(); f.Show(); return f; });
+            Assert.Equal(1, Ui.Run(() => ((ComboBox)form.Controls.Find("dSkComboBoxHardware", true)[0]).SelectedIndex));
             Ui.Run(() => Ui.Click(form.Controls.Find("dSkButtonDelete", true)[0]));
             Assert.Equal(new[] { "Default" }, Program.Parameter.HardwareList.Select(h => h.Name));
             Assert.Equal("Default", Program.Parameter.SelectedData);

@@ -1,9 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DSkin.Controls;
 using HandyProcess;
+using Mono.Data.Sqlite;
 using MidaRel.Enums;
 using MidaRel.Hosts;
 using MidaRel.Models;
@@ -164,6 +167,40 @@ namespace MidaRel.Tests
             Assert.Equal(new[] { 1, 2 }, new[] { next.CurrentIndex, last.CurrentIndex });
             Ui.Reply("请确认是否停止分拣工作", DialogResult.Yes);
             Ui.Run(() => { Ui.Click(again, "dButtonSwitch"); again.Hide(); });
+        }
+
+        private static void Sql(string sql)
+        {
+            using (var connection = new SqliteConnection("Data Source=" + Program.DataFilePath))
+            {
+                connection.Open();
+                using (var command = connection.CreateCommand()) { command.CommandText = sql; command.ExecuteNonQuery(); }
+            }
+        }
+
+        [Fact]
+        public void A_save_that_fails_is_made_on_a_later_pass_and_a_stop_saves_what_is_still_queued()
+        {
+            MainForm form = Start();
+            // The record table is away for a moment, as in a brief database failure.
+            Sql("ALTER TABLE SortRecord RENAME TO SortRecordAway");
+            Scan(form, Bags[0].no, 2);
+            Thread.Sleep(1200);
+            Sql("ALTER TABLE SortRecordAway RENAME TO SortRecord");
+            Saved(Bags[0].no);
+
+            // The data thread is stopped right after the next binding, before its next pass.
+            var stopped = new ManualResetEventSlim();
+            Ui.Field<BindingProcess>(form, "process").OnDataBindingEvent += (s, e) =>
+            {
+                form.Invoke(new Action(() => typeof(MainForm).GetMethod("StopThread", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null)));
+                stopped.Set();
+            };
+            reader.Send(Bags[1].no);
+            Assert.True(stopped.Wait(15000));
+            Assert.Single(Program.DBManager.Select<SortRecord>(a => a.plasmaNo == Bags[1].no));
+            Ui.Reply("请确认是否停止分拣工作", DialogResult.Yes);
+            Ui.Run(() => { Ui.Click(form, "dButtonSwitch"); form.Hide(); });
         }
 
         [Fact]
