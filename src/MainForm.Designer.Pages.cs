@@ -4,7 +4,7 @@ namespace MidaRel
     {
         /// <summary>
         /// Designer code of the main window, split into six parts; Parts 5 and 6 live in
-        /// MainForm1.cs and MainForm.Designer.cs.
+        /// MainForm.Designer.OperationAndMenus.cs and MainForm.Designer.cs.
         /// </summary>
         private void InitializeComponent()
         {
