@@ -8,7 +8,7 @@ using Xunit;
 
 namespace MidaRel.Tests
 {
-    /// <summary>Issue 4: batch list on the 管理 page, batch delete, plasma-number lookup on the 操作 page.</summary>
+    /// <summary>Batch list on the 管理 page, batch delete, plasma-number lookup on the 操作 page.</summary>
     public class DatabaseTests
     {
         private static void Seed()

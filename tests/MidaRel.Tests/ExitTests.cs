@@ -10,7 +10,7 @@ using Xunit;
 namespace MidaRel.Tests
 {
     /// <summary>
-    /// Issues 11 and 12: the ways out of the program with the tray on (tray 退出 after 是, 取消 on the login window,
+    /// The ways out of the program with the tray on (tray 退出 after 是, 取消 on the login window,
     /// restart after a device change), each in its own process, since the exit path ends the message loop.
     /// </summary>
     public class ExitTests

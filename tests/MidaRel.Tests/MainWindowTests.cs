@@ -10,7 +10,7 @@ using Xunit;
 
 namespace MidaRel.Tests
 {
-    /// <summary>Issue 3: the main window behind the licence, login and rights, side bar, logs, skin, close rules.</summary>
+    /// <summary>The main window behind the licence, login and rights, side bar, logs, skin, close rules.</summary>
     public class MainWindowTests
     {
         [Fact]

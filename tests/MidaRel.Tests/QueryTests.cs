@@ -9,7 +9,7 @@ using Xunit;
 
 namespace MidaRel.Tests
 {
-    /// <summary>Issue 8: the 查询 page lists sort records and exports them to Excel.</summary>
+    /// <summary>The 查询 page lists sort records and exports them to Excel.</summary>
     public class QueryTests
     {
         private static MainForm Seeded()

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace MidaRel.Tests
 {
-    /// <summary>Issue 7: 软件设置, 软件参数, 用户管理, 检查更新, 调试日志 and 反馈.</summary>
+    /// <summary>软件设置, 软件参数, 用户管理, 检查更新, 调试日志 and 反馈.</summary>
     public class SettingsTests
     {
         private static void Menu(MainForm form, string item) => Ui.Run(() => Ui.Click(form, item));

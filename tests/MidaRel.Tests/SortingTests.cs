@@ -15,7 +15,7 @@ using Xunit;
 
 namespace MidaRel.Tests
 {
-    /// <summary>Issue 6: the sorting line with the reader and PLC stand-ins.</summary>
+    /// <summary>The sorting line with the reader and PLC stand-ins.</summary>
     public class SortingTests : IDisposable
     {
         private readonly ReaderHost reader = new ReaderHost(0);

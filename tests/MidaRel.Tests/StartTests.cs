@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MidaRel.Tests
 {
-    /// <summary>Issue 2: the start, the licence refusal, the settings files.</summary>
+    /// <summary>The start, the licence refusal, the settings files.</summary>
     public class StartTests
     {
         [Fact]

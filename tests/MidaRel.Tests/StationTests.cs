@@ -8,7 +8,7 @@ using Xunit;
 
 namespace MidaRel.Tests
 {
-    /// <summary>Issue 5: 同步 from the station's web service and 上传 of sorted batches.</summary>
+    /// <summary>同步 from the station's web service and 上传 of sorted batches.</summary>
     public class StationTests
     {
         private static void Sync(MainForm form) => Ui.Run(() => Ui.Click(form, "dButtonSyncData"));
