@@ -144,43 +144,43 @@ namespace MidaRel
             // Toggles a group: "open" hides the next ItemsCount rows and shows the right arrow;
             // any other state shows them and the down arrow.
             GroupEntity groupEntity = (GroupEntity)((DuiBaseControl)sender).Tag;
-            int num = Convert.ToInt32(((DuiBaseControl)sender).Name);
+            int headerIndex = Convert.ToInt32(((DuiBaseControl)sender).Name);
             if (groupEntity.OpenCloseStyle == "open")
             {
                 groupEntity.OpenCloseStyle = "close";
                 ((DuiBaseControl)sender).Tag = groupEntity;
-                int num2 = num + 1;
+                int hiddenRow = headerIndex + 1;
                 // Rows from Name+1 through Name+ItemsCount; e.g. a header at 4 with 3 items covers
                 // 5, 6 and 7.
-                while (num2 <= groupEntity.ItemsCount + num)
+                while (hiddenRow <= groupEntity.ItemsCount + headerIndex)
                 {
                     // Indices past the end of the list throw and are skipped, so a group declared
                     // larger than its real rows still toggles.
                     try
                     {
-                        dListBox.Items[num2].Visible = false;
+                        dListBox.Items[hiddenRow].Visible = false;
                     }
                     catch
                     {
                     }
-                    num2++;
+                    hiddenRow++;
                 }
                 ((DuiBaseControl)sender).BackgroundImage = Resources.ListBox_Right;
                 return;
             }
             groupEntity.OpenCloseStyle = "open";
             ((DuiBaseControl)sender).Tag = groupEntity;
-            int num3 = num + 1;
-            while (num3 <= groupEntity.ItemsCount + num)
+            int shownRow = headerIndex + 1;
+            while (shownRow <= groupEntity.ItemsCount + headerIndex)
             {
                 try
                 {
-                    dListBox.Items[num3].Visible = true;
+                    dListBox.Items[shownRow].Visible = true;
                 }
                 catch
                 {
                 }
-                num3++;
+                shownRow++;
             }
             ((DuiBaseControl)sender).BackgroundImage = Resources.ListBox_Down;
         }

@@ -48,15 +48,15 @@ namespace MidaRel
         private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker backgroundWorker = (BackgroundWorker)sender;
-            int num = 50;
-            for (int i = 0; i < num; i++)
+            int steps = 50;
+            for (int i = 0; i < steps; i++)
             {
                 if (!backgroundWorker.CancellationPending)
                 {
                     Thread.Sleep(50);
-                    // With num = 50 the reported percentages are 0, 2, 4 … 98, so the bar never
+                    // With 50 steps the reported percentages are 0, 2, 4 … 98, so the bar never
                     // reaches 100. At 50 ms per step the load takes about 2.5 seconds.
-                    backgroundWorker.ReportProgress(i * 100 / num, i);
+                    backgroundWorker.ReportProgress(i * 100 / steps, i);
                     if (this.backgroundWorker.CancellationPending)
                     {
                         e.Cancel = true;

@@ -420,7 +420,7 @@ namespace MidaRel
                 {
                     foreach (InterfaceService.PlasmaData plasma in plasmas)
                     {
-                        PlasmaBacth bacth = new PlasmaBacth
+                        PlasmaBacth batch = new PlasmaBacth
                         {
                             batchNo = plasma.batchNo,
                             codePlasma = plasma.codePlasma,
@@ -440,8 +440,8 @@ namespace MidaRel
                             // The batch row is written before its bags. A failure while building
                             // or inserting the bag list leaves a batch with no bags, and the check
                             // above will then skip it on every later sync.
-                            Program.DBManager.Insert(bacth);
-                            RecordManager.LogInformation("挑浆准备号:" + bacth.batchNo + ";血浆总数:" + bacth.totalPlasma + ";的数据开始导入。");
+                            Program.DBManager.Insert(batch);
+                            RecordManager.LogInformation("挑浆准备号:" + batch.batchNo + ";血浆总数:" + batch.totalPlasma + ";的数据开始导入。");
                             List<PlasmaData> datas = new List<PlasmaData>();
                             if (plasma.plasmaBatchs != null && plasma.plasmaBatchs.Count > 0)
                             {
@@ -492,7 +492,7 @@ namespace MidaRel
                         // This is logged for every downloaded batch, including the ones skipped as
                         // already present, so the log alone does not show what was really
                         // imported.
-                        RecordManager.LogInformation("挑浆准备号:" + bacth.batchNo + ";血浆总数:" + bacth.totalPlasma + ";的数据导入完成。");
+                        RecordManager.LogInformation("挑浆准备号:" + batch.batchNo + ";血浆总数:" + batch.totalPlasma + ";的数据导入完成。");
                     }
                     Cursor.Current = Cursors.Default;
                     // Refreshing the grid touches controls, so it is marshalled to the UI thread;

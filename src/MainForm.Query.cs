@@ -148,7 +148,7 @@ namespace MidaRel
                             new GroupExportState
                             {
                                 path = path,
-                                bacthNo = batchNos.Count == 1 ? batchNos[0] : "",
+                                batchNo = batchNos.Count == 1 ? batchNos[0] : "",
                                 type = type,
                                 group = state
                             }.Export();

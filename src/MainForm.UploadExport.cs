@@ -206,13 +206,13 @@ namespace MidaRel
 
             public string path;
 
-            public string bacthNo;
+            public string batchNo;
 
             internal void Export()
             {
                 // Blocks this thread for five seconds before the file is written.
                 Thread.Sleep(5000);
-                NPOIHelper.Export1(dt, path, bacthNo);
+                NPOIHelper.Export1(dt, path, batchNo);
             }
         }
 
@@ -236,7 +236,7 @@ namespace MidaRel
         {
             public string path;
 
-            public string bacthNo;
+            public string batchNo;
 
             public string type;
 
@@ -245,7 +245,7 @@ namespace MidaRel
             internal void Export()
             {
                 Thread.Sleep(5000);
-                NPOIHelper.Export(group.dt, path, bacthNo, type, $"血浆数量:{group.plasmaNoCount}", $"箱数:{group.boxNoCount}");
+                NPOIHelper.Export(group.dt, path, batchNo, type, $"血浆数量:{group.plasmaNoCount}", $"箱数:{group.boxNoCount}");
             }
         }
         public delegate void ScannerDataFinished(string data);

@@ -99,10 +99,10 @@ namespace MidaRel
             // The prompt runs before LoadingForm is shown so it stays on the UI thread, and the
             // delegate below only reads the captured answer. With no stored record for the batch,
             // the operator is not asked and the default is false.
-            var last = false;
+            var useHistory = false;
             if (Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo).Count() > 0)
             {
-                last = MessageBoxTips.Show("检测到本地分拣记录,请问是否继续使用历史记录继续分拣？", "询问", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+                useHistory = MessageBoxTips.Show("检测到本地分拣记录,请问是否继续使用历史记录继续分拣？", "询问", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
             }
             // Counters and grids are cleared before loading, so values from an earlier batch never
             // mix with the restored values.
@@ -121,95 +121,95 @@ namespace MidaRel
                 process.Counter.GroupTypeIndx4 = (int)Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo && a.GroupType == 4).Count();
                 // Per-channel state is restored only when the operator answered Yes to the prompt.
                 // The GroupType counts above are always refreshed, whatever the answer.
-                if (last)
+                if (useHistory)
                 {
                     // Only the newest record of this channel in the batch (latest SortDate) is
                     // used to restore its state. If the channel has no record yet, its counters
                     // keep the values they had before this method ran.
-                    var qu = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo && a.GroupSort == 1).OrderByDescending(a => a.SortDate).ToOne();
-                    if (qu != null)
+                    var lastRecord = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo && a.GroupSort == 1).OrderByDescending(a => a.SortDate).ToOne();
+                    if (lastRecord != null)
                     {
-                        RecordManager.LogInformation($"分拣通道1使用历史记录分拣,当前临时箱号:{qu.SortBoxNo},此通道中血浆包数:{qu.CurrentIndex}");
-                        process.Counter.Group1SortLv1Counter = qu.SortLv1Index;
-                        process.Counter.Group1SortLv2Counter = qu.SortLv2Index;
-                        process.Counter.Group1CurrentCode = qu.boxNo;
-                        process.Counter.Group1CurrentBoxNo = qu.SortBoxNo;
-                        process.Counter.Group1CurrentIndex = qu.CurrentIndex;
+                        RecordManager.LogInformation($"分拣通道1使用历史记录分拣,当前临时箱号:{lastRecord.SortBoxNo},此通道中血浆包数:{lastRecord.CurrentIndex}");
+                        process.Counter.Group1SortLv1Counter = lastRecord.SortLv1Index;
+                        process.Counter.Group1SortLv2Counter = lastRecord.SortLv2Index;
+                        process.Counter.Group1CurrentCode = lastRecord.boxNo;
+                        process.Counter.Group1CurrentBoxNo = lastRecord.SortBoxNo;
+                        process.Counter.Group1CurrentIndex = lastRecord.CurrentIndex;
                         // A channel whose latest record filled its box (the order's bags per box)
                         // resumes at index 0, so the next bag starts a new box, while the other
                         // restored values (level counters, codes and box number) are kept as
                         // stored. The same rule repeats for channels 2 to 6 below.
-                        if (qu.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
+                        if (lastRecord.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
                         {
                             process.Counter.Group1CurrentIndex = 0;
                         }
                     }
-                    qu = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo && a.GroupSort == 2).OrderByDescending(a => a.SortDate).ToOne();
-                    if (qu != null)
+                    lastRecord = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo && a.GroupSort == 2).OrderByDescending(a => a.SortDate).ToOne();
+                    if (lastRecord != null)
                     {
-                        RecordManager.LogInformation($"分拣通道2使用历史记录分拣,当前临时箱号:{qu.SortBoxNo},此通道中血浆包数:{qu.CurrentIndex}");
-                        process.Counter.Group2SortLv1Counter = qu.SortLv1Index;
-                        process.Counter.Group2SortLv2Counter = qu.SortLv2Index;
-                        process.Counter.Group2CurrentCode = qu.boxNo;
-                        process.Counter.Group2CurrentBoxNo = qu.SortBoxNo;
-                        process.Counter.Group2CurrentIndex = qu.CurrentIndex;
-                        if (qu.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
+                        RecordManager.LogInformation($"分拣通道2使用历史记录分拣,当前临时箱号:{lastRecord.SortBoxNo},此通道中血浆包数:{lastRecord.CurrentIndex}");
+                        process.Counter.Group2SortLv1Counter = lastRecord.SortLv1Index;
+                        process.Counter.Group2SortLv2Counter = lastRecord.SortLv2Index;
+                        process.Counter.Group2CurrentCode = lastRecord.boxNo;
+                        process.Counter.Group2CurrentBoxNo = lastRecord.SortBoxNo;
+                        process.Counter.Group2CurrentIndex = lastRecord.CurrentIndex;
+                        if (lastRecord.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
                         {
                             process.Counter.Group2CurrentIndex = 0;
                         }
                     }
-                    qu = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo && a.GroupSort == 3).OrderByDescending(a => a.SortDate).ToOne();
-                    if (qu != null)
+                    lastRecord = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo && a.GroupSort == 3).OrderByDescending(a => a.SortDate).ToOne();
+                    if (lastRecord != null)
                     {
-                        RecordManager.LogInformation($"分拣通道3使用历史记录分拣,当前临时箱号:{qu.SortBoxNo},此通道中血浆包数:{qu.CurrentIndex}");
-                        process.Counter.Group3SortLv1Counter = qu.SortLv1Index;
-                        process.Counter.Group3SortLv2Counter = qu.SortLv2Index;
-                        process.Counter.Group3CurrentCode = qu.boxNo;
-                        process.Counter.Group3CurrentBoxNo = qu.SortBoxNo;
-                        process.Counter.Group3CurrentIndex = qu.CurrentIndex;
-                        if (qu.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
+                        RecordManager.LogInformation($"分拣通道3使用历史记录分拣,当前临时箱号:{lastRecord.SortBoxNo},此通道中血浆包数:{lastRecord.CurrentIndex}");
+                        process.Counter.Group3SortLv1Counter = lastRecord.SortLv1Index;
+                        process.Counter.Group3SortLv2Counter = lastRecord.SortLv2Index;
+                        process.Counter.Group3CurrentCode = lastRecord.boxNo;
+                        process.Counter.Group3CurrentBoxNo = lastRecord.SortBoxNo;
+                        process.Counter.Group3CurrentIndex = lastRecord.CurrentIndex;
+                        if (lastRecord.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
                         {
                             process.Counter.Group3CurrentIndex = 0;
                         }
                     }
-                    qu = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo && a.GroupSort == 4).OrderByDescending(a => a.SortDate).ToOne();
-                    if (qu != null)
+                    lastRecord = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo && a.GroupSort == 4).OrderByDescending(a => a.SortDate).ToOne();
+                    if (lastRecord != null)
                     {
-                        RecordManager.LogInformation($"分拣通道4使用历史记录分拣,当前临时箱号:{qu.SortBoxNo},此通道中血浆包数:{qu.CurrentIndex}");
-                        process.Counter.Group4SortLv1Counter = qu.SortLv1Index;
-                        process.Counter.Group4SortLv2Counter = qu.SortLv2Index;
-                        process.Counter.Group4CurrentCode = qu.boxNo;
-                        process.Counter.Group4CurrentBoxNo = qu.SortBoxNo;
-                        process.Counter.Group4CurrentIndex = qu.CurrentIndex;
-                        if (qu.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
+                        RecordManager.LogInformation($"分拣通道4使用历史记录分拣,当前临时箱号:{lastRecord.SortBoxNo},此通道中血浆包数:{lastRecord.CurrentIndex}");
+                        process.Counter.Group4SortLv1Counter = lastRecord.SortLv1Index;
+                        process.Counter.Group4SortLv2Counter = lastRecord.SortLv2Index;
+                        process.Counter.Group4CurrentCode = lastRecord.boxNo;
+                        process.Counter.Group4CurrentBoxNo = lastRecord.SortBoxNo;
+                        process.Counter.Group4CurrentIndex = lastRecord.CurrentIndex;
+                        if (lastRecord.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
                         {
                             process.Counter.Group4CurrentIndex = 0;
                         }
                     }
-                    qu = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo && a.GroupSort == 5).OrderByDescending(a => a.SortDate).ToOne();
-                    if (qu != null)
+                    lastRecord = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo && a.GroupSort == 5).OrderByDescending(a => a.SortDate).ToOne();
+                    if (lastRecord != null)
                     {
-                        RecordManager.LogInformation($"分拣通道5使用历史记录分拣,当前临时箱号:{qu.SortBoxNo},此通道中血浆包数:{qu.CurrentIndex}");
-                        process.Counter.Group5SortLv1Counter = qu.SortLv1Index;
-                        process.Counter.Group5SortLv2Counter = qu.SortLv2Index;
-                        process.Counter.Group5CurrentCode = qu.boxNo;
-                        process.Counter.Group5CurrentBoxNo = qu.SortBoxNo;
-                        process.Counter.Group5CurrentIndex = qu.CurrentIndex;
-                        if (qu.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
+                        RecordManager.LogInformation($"分拣通道5使用历史记录分拣,当前临时箱号:{lastRecord.SortBoxNo},此通道中血浆包数:{lastRecord.CurrentIndex}");
+                        process.Counter.Group5SortLv1Counter = lastRecord.SortLv1Index;
+                        process.Counter.Group5SortLv2Counter = lastRecord.SortLv2Index;
+                        process.Counter.Group5CurrentCode = lastRecord.boxNo;
+                        process.Counter.Group5CurrentBoxNo = lastRecord.SortBoxNo;
+                        process.Counter.Group5CurrentIndex = lastRecord.CurrentIndex;
+                        if (lastRecord.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
                         {
                             process.Counter.Group5CurrentIndex = 0;
                         }
                     }
-                    qu = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo && a.GroupSort == 6).OrderByDescending(a => a.SortDate).ToOne();
-                    if (qu != null)
+                    lastRecord = Program.DBManager.Instance.Select<SortRecord>().Where(a => a.batchNo == OrderManager.OrderInfo.BatchNo && a.GroupSort == 6).OrderByDescending(a => a.SortDate).ToOne();
+                    if (lastRecord != null)
                     {
-                        RecordManager.LogInformation($"分拣通道6使用历史记录分拣,当前临时箱号:{qu.SortBoxNo},此通道中血浆包数:{qu.CurrentIndex}");
-                        process.Counter.Group6SortLv1Counter = qu.SortLv1Index;
-                        process.Counter.Group6SortLv2Counter = qu.SortLv2Index;
-                        process.Counter.Group6CurrentCode = qu.boxNo;
-                        process.Counter.Group6CurrentBoxNo = qu.SortBoxNo;
-                        process.Counter.Group6CurrentIndex = qu.CurrentIndex;
-                        if (qu.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
+                        RecordManager.LogInformation($"分拣通道6使用历史记录分拣,当前临时箱号:{lastRecord.SortBoxNo},此通道中血浆包数:{lastRecord.CurrentIndex}");
+                        process.Counter.Group6SortLv1Counter = lastRecord.SortLv1Index;
+                        process.Counter.Group6SortLv2Counter = lastRecord.SortLv2Index;
+                        process.Counter.Group6CurrentCode = lastRecord.boxNo;
+                        process.Counter.Group6CurrentBoxNo = lastRecord.SortBoxNo;
+                        process.Counter.Group6CurrentIndex = lastRecord.CurrentIndex;
+                        if (lastRecord.CurrentIndex == process.WorkTask.Lv1GradePackageNumbers)
                         {
                             process.Counter.Group6CurrentIndex = 0;
                         }

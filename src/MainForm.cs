@@ -608,7 +608,7 @@ namespace MidaRel
         /// </summary>
         private void OpenApplicationSetting()
         {
-            using (ApplicationSettingsForm from = new ApplicationSettingsForm()) { from.ShowDialog(); }
+            using (ApplicationSettingsForm form = new ApplicationSettingsForm()) { form.ShowDialog(); }
             if (!this.IsDisposed) { SettingManager.SaveApplicationConfigAsync(); }
         }
         /// <summary>
@@ -616,7 +616,7 @@ namespace MidaRel
         /// </summary>
         private void OpenParametersSetting()
         {
-            using (ParametersSettingsForm from = new ParametersSettingsForm()) { from.ShowDialog(this); }
+            using (ParametersSettingsForm form = new ParametersSettingsForm()) { form.ShowDialog(this); }
             // The flag is read and cleared before saving, so the restart prompt shows once per
             // change and the saved settings never carry a pending restart.
             bool needReboot = Program.Parameter.ReStartEnable;

@@ -253,7 +253,7 @@ namespace MidaRel
             {
                 // Only whole-number values are accepted. Anything else shows a message and leaves
                 // the stored value as it was.
-                if (int.TryParse(e.Source.Text, out int outint))
+                if (int.TryParse(e.Source.Text, out int value))
                 {
                     // Cells[0] is the "group" column built in
                     // DSkComboBoxHardware_SelectedIndexChanged, which holds a value such as
@@ -266,10 +266,10 @@ namespace MidaRel
                             // "SBC" rows come from SCMParameters and "PLC" rows from
                             // PLCParameters, matching the prefixes used when the grid was filled.
                             case "SBC"://扫码枪参数表
-                                Program.Parameter.HardwareList[paraIndex].SCMParameters.Find(x => x.Id == outGroup[1]).Value = outint;
+                                Program.Parameter.HardwareList[paraIndex].SCMParameters.Find(x => x.Id == outGroup[1]).Value = value;
                                 break;
                             case "PLC"://三菱PLC参数表
-                                Program.Parameter.HardwareList[paraIndex].PLCParameters.Find(x => x.Id == outGroup[1]).Value = outint;
+                                Program.Parameter.HardwareList[paraIndex].PLCParameters.Find(x => x.Id == outGroup[1]).Value = value;
                                 break;
                             default:
                                 break;
