@@ -20,11 +20,11 @@ namespace MidaRel
         private readonly PLClinkClient siemensClient;
         private readonly Scanner scanner;
         private bool exitState;
-        private Thread th1;
-        private Thread th2;
+        private Thread idleThread;
+        private Thread bindingThread;
         /// <summary>
-        /// Holds bindings waiting to be sent. Scans add to the back and Job2 takes from the front,
-        /// so bindings go out in scan order.
+        /// Holds bindings waiting to be sent. Scans add to the back and BindingJob takes from the
+        /// front, so bindings go out in scan order.
         /// </summary>
         private readonly RelationLockData Relationlist = new RelationLockData();
         /// <summary>
@@ -36,7 +36,7 @@ namespace MidaRel
         /// The current batch, keyed by the full plasma code. A scanned code counts as valid only if
         /// it is a key here.
         /// </summary>
-        public Dictionary<string, PlasmaData> ArrayList = new Dictionary<string, PlasmaData>();
+        public Dictionary<string, PlasmaData> BatchPlasmas = new Dictionary<string, PlasmaData>();
         private DataCheckSortEventArgs<SortRecord> dataChecked;
 
         public BindingProcess()
@@ -87,14 +87,13 @@ namespace MidaRel
             RecordManager.LogInformation("收到阅读器数据:" + code);
             // One read can hold several comma-separated codes. The first code that is in the batch
             // is used.
-            string[] sArray = code.Split(new char[]
+            string[] parts = code.Split(new char[]
             {
                 ','
             });
             string plasmaCode = code;
             bool found = false;
             string message = string.Empty;
-            string[] parts = sArray;
             int i = 0;
             while (i < parts.Length)
             {
@@ -112,7 +111,7 @@ namespace MidaRel
                 }
                 // If no part matches, plasmaCode keeps the value built from the last part. That
                 // value is what the error message and the log show.
-                found = this.ArrayList.ContainsKey(plasmaCode);
+                found = this.BatchPlasmas.ContainsKey(plasmaCode);
                 if (found)
                 {
                     break;
@@ -127,7 +126,7 @@ namespace MidaRel
             EGroupDataType eGroupDataType;
             if (found)
             {
-                if (this.ArrayList.ContainsKey(plasmaCode))
+                if (this.BatchPlasmas.ContainsKey(plasmaCode))
                 {
                     // A code that was already sorted is refused and goes to the reject lane unless
                     // Unknown is mapped to a channel. found is set to false so the checked event
@@ -143,7 +142,7 @@ namespace MidaRel
                     else
                     {
                         this.counterClient.ScanOKCounter++;
-                        strucBag = this.ArrayList[plasmaCode];
+                        strucBag = this.BatchPlasmas[plasmaCode];
                         if (strucBag != null)
                         {
                             // The remaining-to-sort count goes down once for each new, valid bag
@@ -254,7 +253,7 @@ namespace MidaRel
                     // channel with the lowest Lv1 count wins, and a tie goes to the lower channel
                     // number because the test is strict. For example, counts 7, 5 and 5 on
                     // channels 2, 3 and 4 give channel 3.
-                    int minCounter = 2147483647;
+                    int minCounter = int.MaxValue;
                     bool channelBusy = false;
                     for (i = 0; i < channels.Count; i++)
                     {
@@ -442,8 +441,8 @@ namespace MidaRel
                             UpLoadState = false
 
                         };
-                        // The binding is queued after the record is built, so Job2 sends the same
-                        // SortRecord that the checked event carries.
+                        // The binding is queued after the record is built, so BindingJob sends the
+                        // same SortRecord that the checked event carries.
                         Relationlist.Add(new RelationLockData.Param
                         {
                             TotalFlag = this.counterClient.Group1SortLv2Counter,
@@ -849,7 +848,7 @@ namespace MidaRel
         /// <summary>
         /// Only sleeps until exitState is set. It does no work of its own.
         /// </summary>
-        private void Job1()
+        private void IdleJob()
         {
             do
             {
@@ -862,7 +861,7 @@ namespace MidaRel
         /// event is raised, so a handler that throws loses that binding and ends this thread.
         /// OnDataBindingEvent handlers run on this background thread, not on the UI thread.
         /// </summary>
-        private void Job2()
+        private void BindingJob()
         {
             do
             {
@@ -933,16 +932,16 @@ namespace MidaRel
                 // exitState must be cleared before the threads start, or after a CloseConnect they
                 // would leave their loops at once.
                 this.exitState = false;
-                this.th1 = new Thread(new ThreadStart(Job1))
+                this.idleThread = new Thread(new ThreadStart(IdleJob))
                 {
                     IsBackground = true
                 };
-                this.th1.Start();
-                this.th2 = new Thread(new ThreadStart(Job2))
+                this.idleThread.Start();
+                this.bindingThread = new Thread(new ThreadStart(BindingJob))
                 {
                     IsBackground = true
                 };
-                this.th2.Start();
+                this.bindingThread.Start();
                 return flag && scanFlag;
             }
             catch (Exception e)
@@ -953,9 +952,9 @@ namespace MidaRel
         }
 
         /// <summary>
-        /// Closes the devices first, then sets exitState and waits for both threads to finish. Job2
-        /// may still send one queued binding before it exits, and bindings still in the queue stay
-        /// there.
+        /// Closes the devices first, then sets exitState and waits for both threads to finish.
+        /// BindingJob may still send one queued binding before it exits, and bindings still in the
+        /// queue stay there.
         /// </summary>
         public void CloseConnect()
         {
@@ -971,13 +970,13 @@ namespace MidaRel
             this.exitState = true;
             // Lets queued UI messages run before the Join calls block this thread.
             Application.DoEvents();
-            if (this.th1 != null)
+            if (this.idleThread != null)
             {
-                this.th1.Join();
+                this.idleThread.Join();
             }
-            if (this.th2 != null)
+            if (this.bindingThread != null)
             {
-                this.th2.Join();
+                this.bindingThread.Join();
             }
         }
 

@@ -234,7 +234,7 @@ namespace MidaRel
                     }
                 }
                 Thread.Sleep(100);
-                process.ArrayList.Clear();
+                process.BatchPlasmas.Clear();
                 var listData = Program.DBManager.Select<PlasmaData>(a => a.batchNo == OrderManager.OrderInfo.BatchNo);
                 if (listData != null && listData.Count > 0)
                 {
@@ -246,13 +246,13 @@ namespace MidaRel
                     {
                         // Keyed by plasmaNo, so each plasma number may appear only once in the
                         // batch's PlasmaData.
-                        process.ArrayList.Add(item.plasmaNo, item);
+                        process.BatchPlasmas.Add(item.plasmaNo, item);
                     }
                 }
                 // Pending count is total plasma loaded for the batch minus records already sorted.
                 // For example, 500 PlasmaData rows and 120 SortRecords give 380 pending and 120
                 // successful scans.
-                process.Counter.SortCounter = process.ArrayList.Count - listInfo.Count;
+                process.Counter.SortCounter = process.BatchPlasmas.Count - listInfo.Count;
                 process.Counter.ScanOKCounter = listInfo.Count;
             },null);
         }

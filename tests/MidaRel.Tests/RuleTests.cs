@@ -23,7 +23,7 @@ namespace MidaRel.Tests
             process.OnDataGroupedEvent += (s, e) => channels.Add(e.Group);
             process.OnDataCheckedEvent += (s, e) => messages.Add(e.Result + ":" + e.Message);
             foreach (var bag in bags)
-                process.ArrayList.Add(bag.code, new PlasmaData { plasmaNo = bag.code, quarantineMeetState = bag.q, type = bag.t, inYear = "0" });
+                process.BatchPlasmas.Add(bag.code, new PlasmaData { plasmaNo = bag.code, quarantineMeetState = bag.q, type = bag.t, inYear = "0" });
             return (process, channels, messages);
         }
 
