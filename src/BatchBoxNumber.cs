@@ -34,7 +34,6 @@ namespace MidaRel
         /// </summary>
         internal static string GetLevelPureCode1()
         {
-            DateTime now = System.DateTime.Now;
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
@@ -90,7 +89,6 @@ namespace MidaRel
         /// </summary>
         internal static string GetLevelPureCode2()
         {
-            DateTime now = System.DateTime.Now;
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
@@ -142,7 +140,6 @@ namespace MidaRel
         /// </summary>
         internal static string GetLevelPureCode3()
         {
-            DateTime now = System.DateTime.Now;
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
@@ -195,7 +192,6 @@ namespace MidaRel
         /// </summary>
         internal static string GetLevelPureCode4()
         {
-            DateTime now = System.DateTime.Now;
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
@@ -249,7 +245,6 @@ namespace MidaRel
         /// </summary>
         internal static string GetLevelPureCode5()
         {
-            DateTime now = System.DateTime.Now;
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);

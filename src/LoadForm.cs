@@ -118,7 +118,6 @@ namespace MidaRel
 
         private void InitializeComponent()
         {
-            new ComponentResourceManager(typeof(LoadForm));
             backgroundWorker = new BackgroundWorker();
             dSkBaseControl = new DSkin.Controls.DSkinBaseControl();
             dLabel = new DSkin.DirectUI.DuiLabel();

@@ -41,8 +41,7 @@ namespace MidaRel
                         // from UpLoad shows as an empty message.
                         LoadingForm.ShowDialog((() => {
                             //逻辑处理
-                            string s = UpLoad(e.Data) ?? "";
-                            MessageBoxTips.Show(s, "上传结果", MessageBoxButtons.OK, MessageBoxIcon.Information);}), null);
+                            MessageBoxTips.Show(UpLoad(e.Data) ?? "", "上传结果", MessageBoxButtons.OK, MessageBoxIcon.Information);}), null);
                     }
                     break;  
                 case "Delete":

@@ -184,7 +184,7 @@ namespace MidaRel
                     }
                 }
                 // Invoke runs the refresh on the form's UI thread and waits for it.
-                form.Invoke((Delegate)new Action(RefreshSelection));
+                form.Invoke(new Action(RefreshSelection));
             }
 
             internal void RefreshSelection()
