@@ -57,7 +57,7 @@ namespace MidaRel
                 };
                 duiBaseControl.MouseUp += ItemsMouseUp;
                 duiBaseControl.MouseEnter += DSkinBaseControlMouseEnter;
-                duiBaseControl.MouseLeave += DSkinBaseControlMouseLeaver;
+                duiBaseControl.MouseLeave += DSkinBaseControlMouseLeave;
 
                 DuiTextBox duiTextBox = new DuiTextBox()
                 {
@@ -111,7 +111,7 @@ namespace MidaRel
             ((DuiBaseControl)sender).BackColor = Color.FromArgb(50, 255, 87, 51);
         }
 
-        private void DSkinBaseControlMouseLeaver(object sender, EventArgs e)
+        private void DSkinBaseControlMouseLeave(object sender, EventArgs e)
         {
             if (SelectTag.Equals(((DuiBaseControl)sender).Tag.ToString()))
             {

@@ -34,7 +34,7 @@ namespace MidaRel
         /// Produces a header like "    Name(3/10)". Callers must add exactly itemsCount detail rows
         /// right after this header, because collapsing works by list position.
         /// </summary>
-        public void AddChatGroup(string groupName, string openOrclose, int itemsCount, int planCount)
+        public void AddGroup(string groupName, string openOrClose, int itemsCount, int planCount)
         {
             dListBox.Invoke(new Action(() =>
             {
@@ -54,7 +54,7 @@ namespace MidaRel
                 duiLabel.Height = 25;
                 GroupEntity groupEntity = new GroupEntity
                 {
-                    OpenCloseStyle = openOrclose,
+                    OpenCloseStyle = openOrClose,
                     ItemsCount = itemsCount
                 };
                 // Name records the header's own index in the list; GroupMouseUp reads it back to
@@ -133,8 +133,8 @@ namespace MidaRel
             };
             if (isEven)
             {
-                duiLabel.MouseEnter += HightMouseEnter;
-                duiLabel.MouseLeave += HightMouseLeave;
+                duiLabel.MouseEnter += HighlightMouseEnter;
+                duiLabel.MouseLeave += HighlightMouseLeave;
             }
             return duiLabel;
         }
@@ -195,12 +195,12 @@ namespace MidaRel
             ((DuiBaseControl)sender).BackColor = Color.FromArgb(100, 255, 255, 255);
         }
 
-        private void HightMouseLeave(object sender, EventArgs e)
+        private void HighlightMouseLeave(object sender, EventArgs e)
         {
             ((DuiBaseControl)sender).Borders.AllColor = Color.Transparent;
         }
 
-        private void HightMouseEnter(object sender, EventArgs e)
+        private void HighlightMouseEnter(object sender, EventArgs e)
         {
             ((DuiBaseControl)sender).Borders.AllColor = Color.FromArgb(40, System.Drawing.Color.Black);
         }
@@ -220,7 +220,7 @@ namespace MidaRel
             ((DuiBaseControl)sender).BackColor = Color.FromArgb(50, 255, 87, 51);
         }
 
-        private void DSkinBaseControlMouseLeaver(object sender, EventArgs e)
+        private void DSkinBaseControlMouseLeave(object sender, EventArgs e)
         {
             if (SelectTag.Equals(((DuiBaseControl)sender).Tag.ToString()))
             {

@@ -560,7 +560,6 @@ namespace MidaRel
             // The tray icon goes before DisposeMethod's Application.Exit closes its window.
             this.niTray.Dispose();
         }
+        #endregion
     }
-    #endregion
-
 }
