@@ -1005,7 +1005,7 @@ namespace MidaRel
             {
                 this.WorkingState = false;
                 this.scanner.StopJob();
-                this.siemensClient.SetCommand(0xa2);
+                this.siemensClient.SetCommand(0xA2);
             }
             catch (Exception e)
             {
@@ -1014,17 +1014,16 @@ namespace MidaRel
         }
 
         /// <summary>
-        /// Sends 0xDE to the PLC. The hex letters are not case-sensitive, so 0xdE is the same
-        /// value.
+        /// Sends 0xDE to the PLC.
         /// </summary>
         public void SoftAlarm()
         {
-            this.siemensClient.SetCommand(0xdE);
+            this.siemensClient.SetCommand(0xDE);
         }
 
         public void SoftReset()
         {
-            this.siemensClient.SetCommand(0xdF);
+            this.siemensClient.SetCommand(0xDF);
         }
 
         /// <summary>
