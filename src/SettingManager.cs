@@ -199,7 +199,7 @@ namespace MidaRel
         /// <returns>是否成功导出。</returns>
         public static bool Export(string archivePath, bool settings)
         {
-            MemoryStream settingsStream = null, parameterStream = null, historyStream = null;
+            MemoryStream settingsStream = null, parameterStream = null;
             try
             {
                 var entries = new List<ZipEntryInfo>();
@@ -223,7 +223,6 @@ namespace MidaRel
             {
                 settingsStream?.Dispose();
                 parameterStream?.Dispose();
-                historyStream?.Dispose();
             }
 
             return false;
