@@ -186,6 +186,7 @@ namespace MidaRel
             }
             MasterData.Authority = user.Authority;
             MasterData.UserName = name;
+            Program.Parameter.Operator = name;
             if (Program.Settings.RememberUserName)
             {
                 Program.Settings.UserName = name;

@@ -23,11 +23,11 @@ namespace MidaRel.Tests
             });
         }
 
-        /// <summary>Sort records for the batch's bags, as sorting would have saved them.</summary>
+        /// <summary>Sort records for the batch's bags, as sorting would have saved them, with the program's operator.</summary>
         private static void SortAll(string batchNo, int skip = 0, int take = int.MaxValue)
         {
             var bags = Program.DBManager.Select<PlasmaData>(a => a.batchNo == batchNo).Skip(skip).Take(take).ToList();
-            Program.DBManager.Insert(bags.Select((b, i) => new SortRecord { batchNo = batchNo, plasmaNo = b.plasmaNo, boxNo = "BOX" + (i / 2), Storage = "KF01", Operator = "分拣设备", GroupSort = 1, GroupType = 1, SortDate = DateTime.Now.AddMinutes(-i) }).ToList());
+            Program.DBManager.Insert(bags.Select((b, i) => new SortRecord { batchNo = batchNo, plasmaNo = b.plasmaNo, boxNo = "BOX" + (i / 2), Storage = "KF01", Operator = Program.Parameter.Operator, GroupSort = 1, GroupType = 1, SortDate = DateTime.Now.AddMinutes(-i) }).ToList());
         }
 
         [Fact]
@@ -86,6 +86,7 @@ namespace MidaRel.Tests
                 Assert.Equal(Program.DBManager.Select<PlasmaData>(a => a.batchNo == "TJ202405010001").Select(b => b.plasmaNo).OrderBy(p => p),
                     sent["plasmaNos"].Select(p => (string)p["plasmaNo"]).OrderBy(p => p));
                 Assert.All(sent["plasmaNos"], p => Assert.Equal("P", (string)p["state"]));
+                Assert.All(sent["plasmaNos"], p => Assert.Equal("admin", (string)p["plasmaSelectRealName"]));
                 Assert.All(Program.DBManager.Select<SortRecord>(a => a.batchNo == "TJ202405010001"), r => Assert.True(r.UpLoadState));
                 Ui.WaitSeen("已上传血浆数量:7/7");
 
@@ -94,7 +95,7 @@ namespace MidaRel.Tests
                 ClickUpload(form, "FS202405020001");
                 var nonproductive = station.Uploads.Last();
                 Assert.Equal("UploadNonproductivePlasmaData", nonproductive.Method);
-                Assert.All(JArray.Parse(nonproductive.Body)[0]["plasmaNos"], p => Assert.Equal("OP", (string)p["state"]));
+                Assert.All(JArray.Parse(nonproductive.Body)[0]["plasmaNos"], p => Assert.Equal("OP|admin", (string)p["state"] + "|" + (string)p["plasmaSelectRealName"]));
                 Assert.All(Program.DBManager.Select<SortRecord>(a => a.batchNo == "FS202405020001"), r => Assert.True(r.UpLoadState));
                 Assert.Equal("7", Data.Rows(Ui.Field<DSkinGridList>(form, "dGridListPlasmaBatch")).Single(r => r[0] == "TJ202405010001")[8]);
                 Ui.Run(() => form.Hide());
